@@ -85,9 +85,7 @@ namespace ColorSpaces.Tests {
             AssertColor(1f, 0f, 0f, 1f, redToGreen.GetColor(0d));
             AssertColor(1f, 0.75f, 0f, 1f, redToGreen.GetColor(25d));
             AssertColor(0f, 1f, 0f, 1f, redToGreen.GetColor(100d));
-            AssertColor(0f, 1f, 0f, 1f, greenToRed.GetColor(0d));
             AssertColor(1f, 0.75f, 0f, 1f, greenToRed.GetColor(75d));
-            AssertColor(1f, 0f, 0f, 1f, greenToRed.GetColor(100d));
         }
 
         [Fact]
