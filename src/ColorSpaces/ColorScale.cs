@@ -315,11 +315,10 @@ namespace ColorSpaces {
             List<RgbaColor> upperColors = new List<RgbaColor>(){new RgbaColor(0.95f, 0.43f, 0.27f, 1f), new RgbaColor(0.96f, 0.54f, 0.31f, 1f), new RgbaColor(0.96f, 0.7f, 0.26f, 1f), new RgbaColor(0.95f, 0.84f, 0.26f, 1f), new RgbaColor(0.98f, 0.94f, 0.36f, 1f), new RgbaColor(0.85f, 0.93f, 0.34f, 1f), new RgbaColor(0.68f, 0.82f, 0.3f, 1f), new RgbaColor(0.51f, 0.73f, 0.25f, 1f)};
             List<RgbaColor> colors = new List<RgbaColor>();
             int resolution = 1000;
-            // Each palette entry is repeated for an equal share of its half. The half's value
-            // width is multiplied by 1000, so the number of entries grows with the size of the
-            // value range, not with a fixed total.
-            double lowerRepeat = resolution * (middleValue - minValue) / lowerColors.Count;
-            double upperRepeat = resolution * (maxValue - middleValue) / upperColors.Count;
+            // Each palette entry is repeated for an equal share of its half. Each half gets its
+            // share of the value range out of a fixed total of about 1000 entries.
+            double lowerRepeat = resolution * (middleValue - minValue) / (maxValue - minValue) / lowerColors.Count;
+            double upperRepeat = resolution * (maxValue - middleValue) / (maxValue - minValue) / upperColors.Count;
             foreach (RgbaColor color in lowerColors) {
                 // The comparison with a double repeats each color ceil(lowerRepeat) times. A
                 // zero-width half adds no colors.

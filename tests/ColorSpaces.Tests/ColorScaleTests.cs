@@ -129,6 +129,8 @@ namespace ColorSpaces.Tests {
             ColorScale scale = ColorScale.CreateDivergingScale(-1d, 1d);
             AssertColor(0f, 0.67f, 0.71f, 1f, scale.GetColor(-1d), 6);
             AssertColor(0.51f, 0.73f, 0.25f, 1f, scale.GetColor(1d), 6);
+            // On a small range that is not centred, a value above the middle takes an upper color.
+            Assert.Equal(new RgbaColor(0.96f, 0.54f, 0.31f, 1f), ColorScale.CreateDivergingScale(-0.001d, 0.01d).GetColor(0.002d));
             Assert.Throws<ArgumentException>(() => ColorScale.CreateDivergingScale(1d, 2d));
             Assert.Throws<ArgumentException>(() => ColorScale.CreateDivergingScale(-2d, -1d));
         }

@@ -14,6 +14,10 @@ namespace ColorSpaces.Tests
             // Integer saturation and value are percentages.
             RGBA orange = new HSV(30, 100, 50).Rgba;
             Assert.Equal((0.5f, 0.25f, 0f, 1f), (orange.R, orange.G, orange.B, orange.A));
+
+            // A negative hue wraps around: -30 is 330.
+            Assert.Equal(new HSV(330f, 1f, 1f).Rgb, new HSV(-30f, 1f, 1f).Rgb);
+            Assert.Equal(new HSV(330, 100, 100).Rgba, new HSV(-30, 100, 100).Rgba);
         }
 
         [Fact]

@@ -11,9 +11,9 @@ namespace LanlaZa.ColorSpaces
 
         public HSV(float h, float s, float v)
         {
-            // The C# remainder keeps the sign of the dividend, so a negative hue stays negative,
-            // e.g. -30 % 360 is -30, not 330; ToRgb then sends it to the default branch.
-            this.H = h % 360;
+            // The C# remainder keeps the sign of the dividend, so a negative hue is shifted up by
+            // 360 and wrapped again, e.g. -30 becomes 330.
+            this.H = h < 0 ? (h % 360 + 360) % 360 : h % 360;
             // Saturation and value are clamped to the range 0 to 1; hue is not clamped.
             this.S = Math.Min(1, Math.Max(0, s));
             V = Math.Min(1, Math.Max(0, v));
@@ -21,7 +21,7 @@ namespace LanlaZa.ColorSpaces
 
         public HSV(int h, int s, int v)
         {
-            this.H = h % 360;
+            this.H = (h % 360 + 360) % 360;
             // Integer saturation and value are percentages, e.g. s = 50 gives 0.5, and values
             // above 100 clamp to 1.
             this.S = Math.Min(1, Math.Max(0, s / 100f));
@@ -111,7 +111,7 @@ namespace LanlaZa.ColorSpaces
                     green = R;
                     blue = V;
                     return;
-                // Catches sector 5 and also any negative sector produced by a negative hue.
+                // Sector 5.
                 default:
                     red = V;
                     green = R;
