@@ -60,18 +60,18 @@ namespace LanlaZa.ColorSpaces
 
         public static LAB FromRGB(float r, float g, float b)
         {
-            Vector3 seq = RgbToXyz.Multiply(new Vector3(r, g, b));
+            Vector3 xyz = RgbToXyz.Multiply(new Vector3(r, g, b));
 
-            double num1 = seq.X / WhitePoint.X;
-            double num2 = seq.Y / WhitePoint.Y;
-            double num3 = seq.Z / WhitePoint.Z;
-            double num4 = LabF(num1);
-            double y = LabF(num2);
-            double num5 = LabF(num3);
+            double xr = xyz.X / WhitePoint.X;
+            double yr = xyz.Y / WhitePoint.Y;
+            double zr = xyz.Z / WhitePoint.Z;
+            double fx = LabF(xr);
+            double fy = LabF(yr);
+            double fz = LabF(zr);
 
-            var L = (float)(116.0 * y - 16.0);
-            var A = (float)(500.0 * (num4 - y));
-            var B = (float)(200.0 * (y - num5));
+            var L = (float)(116.0 * fy - 16.0);
+            var A = (float)(500.0 * (fx - fy));
+            var B = (float)(200.0 * (fy - fz));
 
             return new LAB(L, A, B);
         }
@@ -97,13 +97,13 @@ namespace LanlaZa.ColorSpaces
             // Z
             double fz = fy - this.B / 200.0;
 
-            Vector3 XYZ;
-            XYZ.X = WhitePoint.X * LabFInverse(fx);
-            XYZ.Y = WhitePoint.Y * LabFInverse(fy);
-            XYZ.Z = WhitePoint.Z * LabFInverse(fz);
+            Vector3 xyz;
+            xyz.X = WhitePoint.X * LabFInverse(fx);
+            xyz.Y = WhitePoint.Y * LabFInverse(fy);
+            xyz.Z = WhitePoint.Z * LabFInverse(fz);
 
-            Vector3 RGB = XyzToRgb.Multiply(XYZ);
-            return new RGBA((float)RGB.X, (float)RGB.Y, (float)RGB.Z, 1);
+            Vector3 rgb = XyzToRgb.Multiply(xyz);
+            return new RGBA((float)rgb.X, (float)rgb.Y, (float)rgb.Z, 1);
         }
 
         private static double LabF(double value)
