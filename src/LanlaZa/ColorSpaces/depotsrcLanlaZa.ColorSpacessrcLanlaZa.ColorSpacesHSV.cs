@@ -76,46 +76,46 @@ namespace LanlaZa.ColorSpaces
         void ToRgb(out float red, out float green, out float blue)
         {
             float h = this.H / 60;
-            float R, G, B, f;
+            float low, falling, rising, f;
 
             int i = (int)h;
             f = h - i;
-            R = V * (1 - this.S);
-            G = V * (1 - this.S * f);
-            B = V * (1 - this.S * (1 - f));
+            low = V * (1 - this.S);
+            falling = V * (1 - this.S * f);
+            rising = V * (1 - this.S * (1 - f));
 
             switch (i)
             {
                 case 0:
                     red = V;
-                    green = B;
-                    blue = R;
+                    green = rising;
+                    blue = low;
                     return;
                 case 1:
-                    red = G;
+                    red = falling;
                     green = V;
-                    blue = R;
+                    blue = low;
                     return;
                 case 2:
-                    red = R;
+                    red = low;
                     green = V;
-                    blue = B;
+                    blue = rising;
                     return;
                 case 3:
-                    red = R;
-                    green = G;
+                    red = low;
+                    green = falling;
                     blue = V;
                     return;
                 case 4:
-                    red = B;
-                    green = R;
+                    red = rising;
+                    green = low;
                     blue = V;
                     return;
                 // Sector 5.
                 default:
                     red = V;
-                    green = R;
-                    blue = G;
+                    green = low;
+                    blue = falling;
                     return;
             }
         }
