@@ -193,16 +193,15 @@ namespace ColorSpaces {
             return FromPoints(new double[]{darkRedValue, redValue, orangeValue, yellowValue, greenValue, transparentValue}, new RgbaColor[]{darkRed, red, orange, yellow, green, transparent});
         }
         private static IEnumerable<RgbaColor> Interpolate(int count, RgbaColor from, RgbaColor to) {
-            int steps = count;
-            double step = 1d / steps;
+            double step = 1d / count;
             // When both ends are equal, from is returned unchanged, and the blending arithmetic is
             // skipped.
             bool blend = RgbaColor.AreDifferent(from, to);
-            for (int i = 0; i < steps; i++) {
+            for (int i = 0; i < count; i++) {
                 // Produces count colors starting at from and stopping one step short of to. The
                 // next segment supplies its own start color, so shared end colors are not
                 // duplicated.
-                yield return blend ? RgbaColor.Add(RgbaColor.Multiply(from, (steps - i) * step), RgbaColor.Multiply(to, i * step)) : from;
+                yield return blend ? RgbaColor.Add(RgbaColor.Multiply(from, (count - i) * step), RgbaColor.Multiply(to, i * step)) : from;
             }
             yield break;
         }
